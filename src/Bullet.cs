@@ -74,3 +74,17 @@ public class Bullet : MonoBehaviour
         }
     }
 }
+
+public enum DirectionBullet
+{
+    Up,
+    Left30,
+    Right30
+}
+
+public enum LevelBullet
+{
+    Level1,
+    Level2,
+    Level3
+}
