@@ -23,6 +23,7 @@ Collider2D carCollider = car.AddComponent<Collider2D>();
 GameObject bar = new GameObject("HealthBar");
 bar.transform.SetParent(car.transform);
 HealthBar healthBar = bar.AddComponent<HealthBar>();
+bar.transform.localScale = new Vector3(0, 1, 1);
 car.AddComponent<Car>().Type = EnemyType.PoliceCar;
 car.SendMessage("Start", null);
 Console.WriteLine($"Car: health bar {healthBar.transform.localScale.x} after Start");

@@ -21,7 +21,8 @@ public class BattleTests
         car.transform.SetParent(EnemyGenerator.Instance.transform);
         GameObject bar = new GameObject("HealthBar");
         bar.transform.SetParent(car.transform);
-        bar.AddComponent<HealthBar>().SetCurrentPercent(0.2f);
+        bar.AddComponent<HealthBar>();
+        bar.transform.localScale = new Vector3(0.2f, 1, 1);
         Car enemy = car.AddComponent<Car>();
         enemy.Type = type;
         car.SendMessage("Start", null);
@@ -80,7 +81,7 @@ public class BattleTests
         Assert.Equal(1f, bar.transform.localScale.x);
         Assert.Equal(500, typeof(Enemy).GetField("m_CurrentHealth", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(car));
 
-        bar.SetCurrentPercent(0.3f);
+        bar.transform.localScale = new Vector3(0.3f, 1, 1);
         EnemyGenerator.Instance.DestroyEnemy(car.gameObject);
         Assert.False(car.gameObject.activeSelf);
         car.gameObject.SetActive(true);
