@@ -40,6 +40,7 @@ public class BattleManager
 
         m_Score = 0;
         m_Coin = Profile.Instance.Coin;
+        m_HighScore = Profile.Instance.HighScore;
         KillEnemy = 0;
         KillScore = 0;
         m_MainWeaponLevel = Profile.Instance.MainWeaponLevel;

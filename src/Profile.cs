@@ -21,6 +21,7 @@ public class Profile
     }
 
     public int Coin { get; private set; }
+    public int HighScore { get; private set; }
     public int MainWeaponLevel { get; private set; }
     public int SideWeaponLevel { get; private set; }
     public int ArmorLevel { get; private set; }
@@ -31,6 +32,7 @@ public class Profile
     public void Load()
     {
         Coin = PlayerPrefs.GetInt("Coin", 0);
+        HighScore = PlayerPrefs.GetInt("HighScore", 0);
         MainWeaponLevel = PlayerPrefs.GetInt("MainWeapon", 1);
         SideWeaponLevel = PlayerPrefs.GetInt("SideWeapon", 1);
         ArmorLevel = PlayerPrefs.GetInt("ArmorWeapon", 1);

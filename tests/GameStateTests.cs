@@ -28,7 +28,9 @@ public class GameStateTests
         BattleManager battle = BattleManager.Instance;
         battle.SetCoin(40, true);
         battle.SetValueSound(0.5f, true);
+        battle.SetHighScore(500, true);
         battle.SetCoin(99, false);
+        battle.SetHighScore(10, false);
         battle.SetValueSound(0.25f, false);
         Assert.Equal(99, battle.GetCoin());
 
@@ -36,6 +38,7 @@ public class GameStateTests
 
         Assert.Equal(40, battle.GetCoin());
         Assert.Equal(0.5f, battle.GetValueSound());
+        Assert.Equal(500, battle.GetHighScore());
     }
 
     [Fact]
