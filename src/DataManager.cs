@@ -57,12 +57,11 @@ public class DataManager : Singleton<DataManager>
 
     private void LoadUpgradeInfo()
     {
-        TextAsset TextContent;
         // The asset must sit in a Resources folder. If it is missing, the cast gives null and
         // reading .text throws.
-        TextContent = Resources.Load("UpgradeInfo") as TextAsset;
-        JSONObject m_Json = new JSONObject(TextContent.text);
-        JSONObject upObj = m_Json.GetField("UpgradeInfo");
+        TextAsset textContent = Resources.Load("UpgradeInfo") as TextAsset;
+        JSONObject json = new JSONObject(textContent.text);
+        JSONObject upObj = json.GetField("UpgradeInfo");
         // If the top-level field is absent, the dictionary stays null and every lookup returns
         // null.
         if (upObj)
@@ -112,10 +111,9 @@ public class DataManager : Singleton<DataManager>
     }
     private void LoadEnemiesInfo()
     {
-        TextAsset TextContent;
-        TextContent = Resources.Load("Enemies") as TextAsset;
-        JSONObject m_Json = new JSONObject(TextContent.text);
-        JSONObject enObj = m_Json.GetField("Enemies");
+        TextAsset textContent = Resources.Load("Enemies") as TextAsset;
+        JSONObject json = new JSONObject(textContent.text);
+        JSONObject enObj = json.GetField("Enemies");
         if (enObj)
         {
 
@@ -125,7 +123,7 @@ public class DataManager : Singleton<DataManager>
                 string key = enObj[i].GetField("Name").str;
 
                 JSONObject enData = enObj.list[i].GetField("Data");
-                List<EnemyInfo> upInfo = new List<EnemyInfo>();
+                List<EnemyInfo> enInfo = new List<EnemyInfo>();
                 for (int j = 0; j < enData.Count; j++)
                 {
                     EnemyInfo enemyInfo = new EnemyInfo();
@@ -134,9 +132,9 @@ public class DataManager : Singleton<DataManager>
                     enemyInfo.Damage = (int)enData[j].GetField("Damage").i;
                     enemyInfo.Health = (int)enData[j].GetField("Health").i;
                     enemyInfo.Point = (int)enData[j].GetField("Point").i;
-                    upInfo.Add(enemyInfo);
+                    enInfo.Add(enemyInfo);
                 }
-                m_DicEnemiesInfo.Add(key, upInfo);
+                m_DicEnemiesInfo.Add(key, enInfo);
             }
         }
     }
