@@ -38,7 +38,7 @@ public class Bullet : MonoBehaviour
     /// </summary>
     private void SetRotateDirection()
     {
-        this.transform.rotation = Quaternion.identity;
+        transform.rotation = Quaternion.identity;
         switch (Direction)
         {
             case DirectionBullet.Up:
